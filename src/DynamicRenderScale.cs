@@ -54,9 +54,8 @@ public class DynamicRenderScale : MonoBehaviour
           }
           else
           {
-            // Nothing clamps this at minScale, so a step can land below it before the lowest-scale
-            // warning starts.
-            urpAsset.renderScale = urpAsset.renderScale - scaleStep;
+            // Clamps the scale at minScale so that an uneven step never lands below it.
+            urpAsset.renderScale = System.Math.Max(urpAsset.renderScale - scaleStep, minScale);
             Debug.Log("Downscaling to " + urpAsset.renderScale.ToString());
           }
           timeBelowTarget = 0;

@@ -31,11 +31,11 @@ public class Tests
 
         Assert.Equal(1f, Run(0.5f, 1));
         Assert.Equal(0.7f, Run(0.5f, 1), 4);
-        Assert.Equal(0.4f, Run(0.5f, 2), 4);
-        // At or under minScale only the warning comes.
-        Assert.Equal(0.4f, Run(0.5f, 10), 4);
-        Assert.Equal(0.4f, Run(0.0078125f, 127), 4);
-        Assert.Equal(0.7f, Run(0.0078125f, 1), 4);
+        // A step that would pass minScale stops at it, and then only the warning comes.
+        Assert.Equal(0.5f, Run(0.5f, 2));
+        Assert.Equal(0.5f, Run(0.5f, 10));
+        Assert.Equal(0.5f, Run(0.0078125f, 127));
+        Assert.Equal(0.8f, Run(0.0078125f, 1), 4);
         scale.scaleStep = 0.25f;
         Assert.Equal(1f, Run(0.0078125f, 256));
     }
